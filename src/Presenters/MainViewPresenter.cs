@@ -132,6 +132,14 @@ namespace DesktopCapture.Presenters
 			MainView.MainPanel.DataBindings.Add("Status", Model, nameof(Model.Status));
 			MainView.MainPanel.DataBindings.Add("CaptureArea", Model, nameof(Model.CaptureAreaType));
 			MainView.MainPanel.DataBindings.Add("CaptureAngle", Model, nameof(Model.CaptureAngle));
+			// MonoのデータバインディングはINotifyPropertyChangedを追わないため、変更された値を読み直す
+			Model.PropertyChanged += (sender, args) =>
+			{
+				foreach (Binding binding in MainView.MainPanel.DataBindings)
+				{
+					if (binding.BindingMemberInfo.BindingField == args.PropertyName) binding.ReadValue();
+				}
+			};
 
 			// メインビューのコントローラーイベントを設定
 			MainView.MainPanel.ButtonClick += ClickedButtonEvent;
@@ -159,7 +167,7 @@ namespace DesktopCapture.Presenters
 			MainView.TsmCloseApp.Click += (sender, args) => ClickedCloseButton();
 			MainView.TsmFullScreen.Click += (sender, args) => ClickedScreenButton();
 			MainView.TsmMinimum.Click += (sender, args) => ClickedMinimunButton();
-			MainView.TsmRecRegion.CheckedChanged += (sender, args) => MainView.MainPanel.RecAreaVisible = MainView.TsmRecRegion.Checked;
+			MainView.TsmRecRegion.CheckedChanged += (sender, args) => MainView.PreviewPanel.RecAreaVisible = MainView.TsmRecRegion.Checked;
 			MainView.TsmOpenDirectory.Click  += (sender, args) => OpenOutputDirectory();
 
 			// ダイビジェクトのイベントを登録
@@ -223,7 +231,8 @@ namespace DesktopCapture.Presenters
 					break;
 
 				case nameof(MainViewModel.RecElapsedTime):
-					ChangeTitle();
+					// タイマースレッドから変更されるため、UIスレッドで処理する
+					MainView.BeginInvoke((MethodInvoker)ChangeTitle);
 					break;
 			}
 		}
@@ -279,6 +288,8 @@ namespace DesktopCapture.Presenters
 
 			MainView.Left -= resizeH / 2;
 			MainView.Top -= resizeV / 2;
+
+			LoadWindowSetting();
 
 			ChangeTitle();
 		}
