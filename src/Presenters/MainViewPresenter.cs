@@ -357,6 +357,7 @@ namespace DesktopCapture.Presenters
 
 				var windowSetting = WindowSettingSerializer.Deseriaize();
 
+				MainView.StartPosition = FormStartPosition.Manual;
 				MainView.Location = windowSetting.Location;
 				MainView.Size = windowSetting.WindowSize;
 
