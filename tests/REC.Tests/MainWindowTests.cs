@@ -40,6 +40,15 @@ namespace DesktopCapture.Tests
             TestEnvironment.Pump(100);
         }
 
+        /// <summary>マウスの左ボタンで from から distance だけドラッグする</summary>
+        private static void Drag(Point from, Size distance)
+        {
+            TestEnvironment.Xdotool($"mousemove {from.X} {from.Y}");
+            TestEnvironment.Xdotool("mousedown 1");
+            TestEnvironment.Xdotool($"mousemove {from.X + distance.Width} {from.Y + distance.Height}");
+            TestEnvironment.Xdotool("mouseup 1");
+        }
+
         private static string Title(MainView view) => view.MainPanel.Title.Trim();
 
         [Fact]
@@ -66,17 +75,11 @@ namespace DesktopCapture.Tests
         {
             var view = ShowMainView();
             var location = view.Location;
-            TestEnvironment.Xdotool($"mousemove {location.X + 100} {location.Y + 15}");
-            TestEnvironment.Xdotool("mousedown 1");
-            TestEnvironment.Xdotool($"mousemove {location.X + 150} {location.Y + 55}");
-            TestEnvironment.Xdotool("mouseup 1");
+            Drag(new Point(location.X + 100, location.Y + 15), new Size(50, 40));
             Assert.Equal(new Point(location.X + 50, location.Y + 40), view.Location);
 
             var size = view.Size;
-            TestEnvironment.Xdotool($"mousemove {view.Right - 3} {view.Bottom - 3}");
-            TestEnvironment.Xdotool("mousedown 1");
-            TestEnvironment.Xdotool($"mousemove {view.Right + 27} {view.Bottom + 17}");
-            TestEnvironment.Xdotool("mouseup 1");
+            Drag(new Point(view.Right - 3, view.Bottom - 3), new Size(30, 20));
             Assert.Equal(new Size(size.Width + 30, size.Height + 20), view.Size);
             Assert.Equal(view.PreviewPanel.PreviewAngle, view.MainPanel.CaptureAngle);
             view.TsmCloseApp.PerformClick();
