@@ -42,7 +42,7 @@ namespace DesktopCapture.Infrastructure
 				? $"-f gdigrab -draw_mouse {drawMouse} -framerate {configuration.VideoFrameRate} -offset_x {area.X} -offset_y {area.Y} -video_size {size} -i desktop"
 				: $"-f x11grab -draw_mouse {drawMouse} -framerate {configuration.VideoFrameRate} -video_size {size} -i {Environment.GetEnvironmentVariable("DISPLAY")}+{area.X},{area.Y}";
 
-			_process = Start($"{input} {GetCodec(configuration.VideoFormat)} -b:v {configuration.VideoBitrate}k -r {configuration.VideoFrameRate} \"{filePath}\"", null);
+			_process = Start($"{input} {GetCodec(configuration.VideoFormat)} -b:v {configuration.VideoBitrate}k \"{filePath}\"", null);
 		}
 
 		/// <summary>録画を終了し、ファイルを書き終えるまで待つ</summary>
@@ -126,7 +126,7 @@ namespace DesktopCapture.Infrastructure
 				var match = regex.Match(args.Data ?? string.Empty);
 				if (match.Success)
 				{
-					lock (devices) devices.Add(match.Groups[1].Value);
+					devices.Add(match.Groups[1].Value);
 				}
 			}))
 			{
@@ -134,7 +134,7 @@ namespace DesktopCapture.Infrastructure
 				process.WaitForExit();
 			}
 
-			lock (devices) return devices.ToList();
+			return devices;
 		}
 
 		/// <summary>ffmpeg.exeをHiDPI対応として登録する</summary>
