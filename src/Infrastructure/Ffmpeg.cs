@@ -37,10 +37,10 @@ namespace DesktopCapture.Infrastructure
 		{
 			// H.264などは奇数のサイズを受け付けないため、偶数に切り詰める
 			var size = $"{area.Width & ~1}x{area.Height & ~1}";
-			var drawMouse = configuration.RecCursor == CursorDisplay.Show ? 1 : 0;
+			var options = $"-draw_mouse {(configuration.RecCursor == CursorDisplay.Show ? 1 : 0)} -framerate {configuration.VideoFrameRate} -video_size {size}";
 			var input = Environment.OSVersion.Platform == PlatformID.Win32NT
-				? $"-f gdigrab -draw_mouse {drawMouse} -framerate {configuration.VideoFrameRate} -offset_x {area.X} -offset_y {area.Y} -video_size {size} -i desktop"
-				: $"-f x11grab -draw_mouse {drawMouse} -framerate {configuration.VideoFrameRate} -video_size {size} -i {Environment.GetEnvironmentVariable("DISPLAY")}+{area.X},{area.Y}";
+				? $"-f gdigrab {options} -offset_x {area.X} -offset_y {area.Y} -i desktop"
+				: $"-f x11grab {options} -i {Environment.GetEnvironmentVariable("DISPLAY")}+{area.X},{area.Y}";
 
 			_process = Start($"{input} {GetCodec(configuration.VideoFormat)} -b:v {configuration.VideoBitrate}k \"{filePath}\"", null);
 		}
