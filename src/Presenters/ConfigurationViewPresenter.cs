@@ -70,12 +70,12 @@ namespace DesktopCapture.Presenters
             _view.BtnInitialize.Click += (sender, args) => InitializeConfButtonClicked();
             _view.BtnOutputDirectory.Click += (sender, args) => OutputDirectoryButtonClicked();
             _view.ChkRecTime.CheckedChanged += (_, __) => _view.RecTimePanel.Enabled = _view.ChkRecTime.Checked;
-            // Clearing the box leaves Value unchanged, so the text is put back to "0" or to the
-            // current Value; this stops the field from being saved looking empty while Value still
-            // holds a number.
-            _view.NudRecHour.TextChanged += (_, __) => _view.NudRecHour.Text = string.IsNullOrEmpty(_view.NudRecHour.Text) ? "0" : _view.NudRecHour.Value.ToString();
-            _view.NudRecMinute.TextChanged += (_, __) => _view.NudRecMinute.Text = string.IsNullOrEmpty(_view.NudRecMinute.Text) ? "0" : _view.NudRecMinute.Value.ToString();
-            _view.NudRecSec.TextChanged += (_, __) => _view.NudRecSec.Text = string.IsNullOrEmpty(_view.NudRecSec.Text) ? "0" : _view.NudRecSec.Value.ToString();
+            // Clearing the box leaves Value unchanged, so the text is put back to "0"; this stops the
+            // field from being saved looking empty while Value still holds a number. Typed digits
+            // are kept.
+            _view.NudRecHour.TextChanged += (_, __) => { if (string.IsNullOrEmpty(_view.NudRecHour.Text)) _view.NudRecHour.Text = "0"; };
+            _view.NudRecMinute.TextChanged += (_, __) => { if (string.IsNullOrEmpty(_view.NudRecMinute.Text)) _view.NudRecMinute.Text = "0"; };
+            _view.NudRecSec.TextChanged += (_, __) => { if (string.IsNullOrEmpty(_view.NudRecSec.Text)) _view.NudRecSec.Text = "0"; };
         }
 
         /// <summary>

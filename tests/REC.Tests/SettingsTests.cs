@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
@@ -38,6 +39,12 @@ namespace DesktopCapture.Tests
                 view.CmbKeyBindCloseApp.SelectedValue = FunctionKey.F4;
                 view.ChkRecTime.Checked = true;
                 view.NudRecMinute.Value = 5;
+                // 秒はキーボードで入力する
+                var recTab = (TabPage)view.Controls.Find("RecTab", true)[0];
+                ((TabControl)recTab.Parent).SelectedTab = recTab;
+                TestEnvironment.Pump(200);
+                var box = view.NudRecSec.PointToScreen(new Point(5, view.NudRecSec.Height / 2));
+                TestEnvironment.Xdotool($"mousemove {box.X} {box.Y} click 1 key ctrl+a type 42");
                 view.txtAppAuthID.Text = "user";
                 view.BtnOk.PerformClick();
                 Assert.Equal(DialogResult.OK, view.DialogResult);
@@ -47,7 +54,7 @@ namespace DesktopCapture.Tests
             Assert.Equal("/tmp/videos", saved.OutputDirectory);
             Assert.Equal(60, saved.VideoFrameRate);
             Assert.Equal(FunctionKey.F4, saved.CloseAppKey);
-            Assert.Equal(300, saved.RecTimerSetting.GetTotalSec());
+            Assert.Equal(342, saved.RecTimerSetting.GetTotalSec());
             Assert.Equal("user", saved.ApplicationAuthentication.Id);
 
             using (var view = ShowView())
