@@ -64,6 +64,8 @@ namespace DesktopCapture.Views
             {
                 _recAreaVisible = value;
                 BackColor = _recAreaVisible ? NormalColor : Color.Lime;
+                // The colour and blinking of a status set while hidden are applied when shown.
+                Status = _status;
             }
         }
 

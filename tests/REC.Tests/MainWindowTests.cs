@@ -117,9 +117,12 @@ namespace DesktopCapture.Tests
             var view = ShowMainView();
 
             TestEnvironment.Xdotool($"mousemove {view.Left + 100} {view.Top + 15}");
+            view.TsmRecRegion.PerformClick();
             TestEnvironment.Xdotool("key F9");
             Assert.True(TestEnvironment.PumpUntil(() => Title(view).StartsWith("録画中"), 5000));
             Assert.Equal(Status.Recording, view.PreviewPanel.Status);
+            view.TsmRecRegion.PerformClick();
+            Assert.Equal(Color.Red, view.PreviewPanel.BackColor);
             TestEnvironment.Pump(1000);
             TestEnvironment.Xdotool("key F11");
             Assert.True(TestEnvironment.PumpUntil(() => Title(view) == "REC", 5000));
