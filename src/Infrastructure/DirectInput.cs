@@ -11,6 +11,7 @@ namespace DesktopCapture.Infrastructure
     {
         private static Logger Logger = LogManager.GetCurrentClassLogger();
 
+        private readonly global::SharpDX.DirectInput.DirectInput _nativeDirectInput;
         private readonly Keyboard _keyboard;
         private readonly System.Threading.Timer _timer;
         private readonly object _lockObj = new object();
@@ -23,7 +24,8 @@ namespace DesktopCapture.Infrastructure
         public DirectInput(IntPtr topLevelFormHandle)
         {
             // キーボードデバイスの初期化
-            _keyboard = new Keyboard(new global::SharpDX.DirectInput.DirectInput());
+            _nativeDirectInput = new global::SharpDX.DirectInput.DirectInput();
+            _keyboard = new Keyboard(_nativeDirectInput);
             // Background allows reading keys while the window is unfocused; NonExclusive leaves
             // the keyboard available to other applications.
             _keyboard.SetCooperativeLevel(topLevelFormHandle, CooperativeLevel.Background | CooperativeLevel.NonExclusive);
@@ -165,6 +167,7 @@ namespace DesktopCapture.Infrastructure
                 _timer.Change(-1, -1);
 
                 _keyboard?.Dispose();
+                _nativeDirectInput?.Dispose();
                 _timer?.Dispose();
             }
             catch (Exception ex)

@@ -298,8 +298,8 @@ namespace DesktopCapture.Presenters
 		/// <summary>ビューShownイベント。</summary>
 		private void ShownView()
 		{
-			// 前面に出すけど、アクティブにしない。
-			MainView.TopMost = true;
+			// 設定に従って前面に出すけど、アクティブにしない。
+			MainView.TopMost = Model.Configuration.TopMost;
 			_directInput.Start();
 
 			// 最小サイズを算出
