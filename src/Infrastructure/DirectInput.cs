@@ -49,7 +49,7 @@ namespace DesktopCapture.Infrastructure
 
         public void Stop()
         {
-            _timer.Change(-1, -1);
+            _timer.Change(Timeout.Infinite, Timeout.Infinite);
         }
 
         /// <summary>
@@ -164,7 +164,7 @@ namespace DesktopCapture.Infrastructure
             {
                 // Further ticks are stopped before the keyboard is disposed; errors during
                 // disposal are only logged.
-                _timer.Change(-1, -1);
+                _timer.Change(Timeout.Infinite, Timeout.Infinite);
 
                 _keyboard?.Dispose();
                 _nativeDirectInput?.Dispose();

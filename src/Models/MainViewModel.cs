@@ -95,7 +95,7 @@ namespace DesktopCapture.Models
 
 			Status = Status.Normal;
 
-			_recordingTimer.Change(-1, -1);
+			_recordingTimer.Change(Timeout.Infinite, Timeout.Infinite);
 			this.RecElapsedTime = 0;
 
 			_recManager.Stop();
@@ -114,7 +114,7 @@ namespace DesktopCapture.Models
 			Status = Status.Pausing;
 
 			_recManager.Pause();
-			this._recordingTimer.Change(-1, -1);
+			this._recordingTimer.Change(Timeout.Infinite, Timeout.Infinite);
 		}
 
 
