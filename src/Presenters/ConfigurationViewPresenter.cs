@@ -194,7 +194,7 @@ namespace DesktopCapture.Presenters
             _view.CmbVideoFps.SelectedValue = conf.VideoFrameRate;
             // Assigning Value throws if the saved bitrate is outside the control's
             // Minimum..Maximum range.
-            _view.NudVideoBitrate.Value = (decimal)conf.VideoBitrate;
+            _view.NudVideoBitrate.Value = conf.VideoBitrate;
             _view.TxtOutputDirectory.Text = conf.OutputDirectory;
             //表示設定
             _view.ChkTopMost.Checked = conf.TopMost;
@@ -210,9 +210,9 @@ namespace DesktopCapture.Presenters
             //録画動作
             _view.ChkRecTime.Checked = conf.UseRecTimer;
             // The same range rule applies to the hour, minute and second controls.
-            _view.NudRecHour.Value = (decimal)conf.RecTimerSetting.Hour;
-            _view.NudRecMinute.Value = (decimal)conf.RecTimerSetting.Minute;
-            _view.NudRecSec.Value = (decimal)conf.RecTimerSetting.Second;
+            _view.NudRecHour.Value = conf.RecTimerSetting.Hour;
+            _view.NudRecMinute.Value = conf.RecTimerSetting.Minute;
+            _view.NudRecSec.Value = conf.RecTimerSetting.Second;
             //制限付き版
             _view.txtAppAuthID.Text = conf.ApplicationAuthentication?.Id;
             _view.txtAppAuthPassword.Text = conf.ApplicationAuthentication?.Password;

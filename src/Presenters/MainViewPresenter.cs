@@ -254,7 +254,7 @@ namespace DesktopCapture.Presenters
 					sec = 0;
 				}
 
-				var text = Model.RecElapsedTime == 0 ? "" : createString((int)sec, "(残り)");
+				var text = Model.RecElapsedTime == 0 ? "" : createString(sec, "(残り)");
 				MainView.MainPanel.Title = $"{StatusTitles[Model.Status]} {text}";
 
 				if (sec == 0)
