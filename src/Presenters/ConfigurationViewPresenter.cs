@@ -83,8 +83,7 @@ namespace DesktopCapture.Presenters
         /// </summary>
         private void LoadView()
         {
-            var conf = LoadConfiguration();
-            ApplyConfiguration(conf);
+            ApplyConfiguration(LoadConfiguration());
         }
 
         /// <summary>

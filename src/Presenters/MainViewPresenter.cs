@@ -377,12 +377,10 @@ namespace DesktopCapture.Presenters
 			{
 				Logger.Info("ウィンドウ設定の保存を行います。");
 
-				var loacation = this.GetWindowLocation();
-				var size = this.GetWindowSize();
 				var windowSetting = new WindowSetting
 				{
-					Location = loacation,
-					WindowSize = size,
+					Location = this.GetWindowLocation(),
+					WindowSize = this.GetWindowSize(),
 				};
 
 				WindowSettingSerializer.Serialize(windowSetting);
@@ -808,9 +806,7 @@ namespace DesktopCapture.Presenters
 				using (var view = new ConfigurationView(ConfigurationSerializer))
 				{
 					// オーナーを設定して、オーナーが最前面に行かないようにする。
-					var r = view.ShowDialog(MainView);
-
-					if(r == DialogResult.OK)
+					if(view.ShowDialog(MainView) == DialogResult.OK)
 					{
 						Logger.Info("設定が反映されました");
 						_appAuth.Reset();
